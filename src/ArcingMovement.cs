@@ -24,16 +24,17 @@ namespace Movement
 
             IEnumerator LaunchCoroutine()
             {
-                // Measured from the raised start point in 3D, so the start height counts toward
-                // the path length.
-                var distance = Vector3.Distance(targetPosition, transform.position);
+                // Measured level, as the motion is level.
+                var distance = Vector3.Distance(
+                    targetPosition,
+                    new Vector3(startPosition.x, targetPosition.y, startPosition.z));
                 var launchedDistance = 0f;
 
                 while (launchedDistance < distance)
                 {
                     launchedDistance += Time.deltaTime * projectileSpeed;
 
-                    var startY = projectileStartYOffset;
+                    var startY = startPosition.y + projectileStartYOffset - targetPosition.y;
                     var angleTan = ProjectileStartAngleTan;
                     // Parabola in path distance d: y(0) = start height, slope at 0 = tan(angle),
                     // y(distance) = 0. For example, height 2, 45°, distance 10 gives a coefficient
@@ -46,13 +47,12 @@ namespace Movement
                         * launchedDistance
                         + startY;
 
-                    // Only x and z follow forward; y is replaced by the arc height, which is
-                    // absolute world y.
+                    // Only x and z follow forward; y is the arc height over the target.
                     var currentPosition = transform.position
                         + Time.deltaTime * projectileSpeed * transform.forward;
                     transform.position = new Vector3(
                         currentPosition.x,
-                        y,
+                        y + targetPosition.y,
                         currentPosition.z);
 
                     yield return null;

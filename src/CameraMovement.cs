@@ -35,8 +35,8 @@ namespace Movement
 
         Vector3 FindGoalPosition()
         {
-            // Needs a followee; Update calls this every frame.
-            return followee.position + offset;
+            // Stays put without a followee.
+            return followee ? followee.position + offset : transform.position;
         }
 
         void RefreshOffset()

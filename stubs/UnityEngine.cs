@@ -38,14 +38,13 @@ namespace UnityEngine
             return MathF.Sqrt(d.x * d.x + d.y * d.y + d.z * d.z);
         }
 
-        public static Vector3 Lerp(Vector3 a, Vector3 b, float t) => a + Math.Clamp(t, 0f, 1f) * (b - a);
+        public static Vector3 Lerp(Vector3 a, Vector3 b, float t) => a + t * (b - a);
 
         public override string ToString() => FormattableString.Invariant($"({x:F2}, {y:F2}, {z:F2})");
     }
 
     public struct Quaternion
     {
-        // Only the facing; no script needs more.
         internal Vector3 forward;
 
         public static Quaternion LookRotation(Vector3 forward) =>

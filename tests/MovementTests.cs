@@ -16,12 +16,12 @@ public class MovementTests
         Assert.Equal(1, landings);
         // The first step, 5 of 10, is taken at once with this frame's deltaTime.
         PlayerLoop.Run(0.625f);
-        arc.Launch(new Vector3(0, -2, 0), east, new Vector3(10, 0, 0), () => landings++);
-        Assert.Equal("(5.00, 4.00, 0.00)", arc.transform.position.ToString());
+        arc.Launch(new Vector3(0, 1, 0), east, new Vector3(10, 3, 0), () => landings++);
+        Assert.Equal("(5.00, 5.50, 0.00)", arc.transform.position.ToString());
         PlayerLoop.Run(0.625f, arc.gameObject);
         Assert.Equal(1, landings);
         PlayerLoop.Run(0.625f, arc.gameObject);
-        Assert.Equal("(10.00, 0.00, 0.00)", arc.transform.position.ToString());
+        Assert.Equal("(10.00, 3.00, 0.00)", arc.transform.position.ToString());
         Assert.Equal(2, landings);
     }
 
@@ -55,6 +55,7 @@ public class MovementTests
         camera.transform.position = new Vector3(0, 2, 0);
         var movement = camera.AddComponent<CameraMovement>();
         camera.SendMessage("OnValidate");
+        PlayerLoop.Run(0.1f, camera);
         movement.SetTarget(new GameObject().transform);
         camera.SendMessage("OnValidate");
         var target = new GameObject();
